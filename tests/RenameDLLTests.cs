@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RenameDLL.Objects;
 using Xunit;
 
@@ -131,6 +132,27 @@ namespace RenameDLL.Tests
 
             Assert.Throws<ArgumentException>(() => Common.AddFiles(ref files, new[] { a, a, MakeFile("b.jpg", 0) }));
             Assert.Equal(new[] { a }, files.Keys);
+        }
+
+        [Fact]
+        public void AddFoldersReadsTheTopLevelOrEverySubfolder()
+        {
+            MakeFile("a.jpg", 2048);
+            Directory.CreateDirectory(_folder + @"\sub");
+            MakeFile(@"sub\c.png", 0);
+            Dictionary<string, FileMapper> top = new Dictionary<string, FileMapper>();
+            Dictionary<string, FileMapper> all = new Dictionary<string, FileMapper>();
+
+            Common.AddFolders(ref top, _folder, false);
+            Common.AddFolders(ref all, _folder, true);
+
+            FileMapper a = Assert.Single(top.Values);
+            Assert.Equal("a.jpg", a.Filename);
+            Assert.Equal(_folder + @"\", a.Directory);
+            Assert.Equal(2048, File.ReadAllBytes(a.FileLocation).Length);
+            Assert.Equal(new[] { "a.jpg", "c.png" }, all.Values.Select(f => f.Filename));
+            Assert.Equal(new[] { 2, 0 }, all.Values.Select(f => f.SizeInKB));
+            Assert.True(File.Exists(all.Values.Last().FileLocation));
         }
 
         [Fact]

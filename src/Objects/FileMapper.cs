@@ -16,12 +16,12 @@ namespace RenameDLL.Objects
         public FileMapper() { }
 
         /// <summary>
-        /// Splits at the last backslash. A path with no backslash throws, since the folder would be
-        /// Substring(0, -1).
+        /// Splits at the last backslash or slash. A path with neither throws, since the folder would
+        /// be Substring(0, -1).
         /// </summary>
         public FileMapper(string path, int sizeInKB)
         {
-            int indexFilename = path.LastIndexOf("\\");
+            int indexFilename = path.LastIndexOfAny(new[] { '\\', '/' });
             string filename = path.Substring(indexFilename + 1);
             string directory = path.Substring(0, indexFilename);
 
