@@ -46,9 +46,7 @@ namespace RenameDLL
         /// </summary>
         public static string GetExtension(string path)
         {
-            string extension = path.Substring(path.LastIndexOf('.'));
-
-            return extension;
+            return path.Substring(path.LastIndexOf('.'));
         }
 
         /// <summary>

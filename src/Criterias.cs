@@ -98,8 +98,7 @@ namespace RenameDLL
                 if (_filename.FilenameSettings == Filename.FilenameProperties.ORIGINAL_FILENAME)
                 {
                     // Throws when the name has no dot, as GetFilename does.
-                    string filenameWithoutExtension = Common.GetFilename(filename);
-                    newFilename += filenameWithoutExtension;
+                    newFilename += Common.GetFilename(filename);
                 }
                 else
                 {
@@ -126,8 +125,7 @@ namespace RenameDLL
             {
                 if(_extension.ExtensionSettings == Extension.ExtensionProperties.ORIGINAL_EXTENSION)
                 {
-                    string extension = Common.GetExtension(filename);
-                    newFilename += extension;
+                    newFilename += Common.GetExtension(filename);
                 }
                 else
                 {

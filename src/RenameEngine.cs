@@ -13,12 +13,9 @@ namespace RenameDLL
             int startFrom = criterias.ParameterCriteria.StartFrom;
             List<string> newFilenames = new List<string>();
 
-            string newFilename;
             foreach (string filename in originalFilenames)
             {
-                newFilename = criterias.Process(filename, startFrom);
-                
-                newFilenames.Add(newFilename);
+                newFilenames.Add(criterias.Process(filename, startFrom));
                 startFrom++;
             }
 
