@@ -36,13 +36,13 @@ namespace RenameDLL.Objects
             _sizeInKB = sizeInKB;
         }
 
-        public FileMapper(string filename, string newFilename, string directory, string newDirectory ,int sizeinKB)
+        public FileMapper(string filename, string newFilename, string directory, string newDirectory ,int sizeInKB)
         {
             _filename = filename;
             _newFilename = newFilename;
             _directory = directory;
             _newDirectory = newDirectory;
-            _sizeInKB = sizeinKB;
+            _sizeInKB = sizeInKB;
         }
 
         public string Filename
